@@ -7,7 +7,7 @@ namespace Example1
 		/// <summary>
 		/// COM drivers expect a single-threaded apartment on the calling thread.
 		/// </summary>
-		[System.STAThreadAttribute()]
+		[System.STAThread]
 		public static void Main(string[] args)
 		{
 			AgilentU2741A driver = null;
